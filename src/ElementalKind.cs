@@ -1,0 +1,10 @@
+public enum ElementalKind
+{
+	Iron, 
+	Fire,
+	Bubble,
+	Bounce,
+	Tennis,
+	RocketBoost
+	
+}

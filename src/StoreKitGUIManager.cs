@@ -1,0 +1,7 @@
+using Soomla;
+using Soomla.Store;
+using UnityEngine;
+
+public class StoreKitGUIManager : MonoBehaviour {
+	
+}
