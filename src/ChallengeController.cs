@@ -834,7 +834,7 @@ public class ChallengeController : MonoBehaviour {
 					PlayerPrefs.Save ();
 				}
 				else{
-					DebugLog("ChallengeController - Acomplished_Allcrystalsfor500metros_Return FAIL to submit achievement");
+					DebugLog("ChallengeController - Acomplished_MettersInGhostMode_500metros_Return FAIL to submit achievement");
 				}
 				
 			});
@@ -850,7 +850,7 @@ public class ChallengeController : MonoBehaviour {
 			PlayerPrefs.Save ();
 		}
 		else{
-			DebugLog("ChallengeController - Acomplished_Allcrystalsfor500metros_Return FAIL to submit achievement");
+			DebugLog("ChallengeController - Acomplished_MettersInGhostMode_500metros_Return FAIL to submit achievement");
 		}
 	}
 	//MettersInGhostMode_1000metros
@@ -1019,7 +1019,7 @@ public class ChallengeController : MonoBehaviour {
 					PlayerPrefs.Save ();
 				}
 				else{
-					DebugLog("ChallengeController - Acomplished_MettersInMagnetMode_1000metros_Return FAIL to submit achievement");
+					DebugLog("ChallengeController - Acomplished_MettersInMagnetMode_5000metros_Return FAIL to submit achievement");
 				}
 				
 			});
@@ -1035,7 +1035,7 @@ public class ChallengeController : MonoBehaviour {
 			PlayerPrefs.Save ();
 		}
 		else{
-			DebugLog("ChallengeController - Acomplished_MettersInMagnetMode_1000metros_Return FAIL to submit achievement");
+			DebugLog("ChallengeController - Acomplished_MettersInMagnetMode_5000metros_Return FAIL to submit achievement");
 		}
 	}
 	//MettersInDoubleCrystalMode_500metros

@@ -64,12 +64,12 @@ public class GUIEnergyController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This only sets the consuming colour. The consuming flag stays false, so Update never
-	/// animates it.
+	/// Sets the consuming colour, which Update then animates.
 	/// </summary>
 	public void StartAnimatingConsumingEnergy()
 	{
 		StopAnimating();
+		animateConsumingEnergyColor = true;
 
 		fill.color = consumingColor;
 	}

@@ -1031,6 +1031,7 @@ public class GameManagerController : MonoBehaviour {
 		
 		//add time played by player for Gift
 		TheGiftManager.AddTimePlayed();
+		theChallengeController.EndMatch();
 		
 		//update the user bests scores between the last games
 		if(Player_bestScore < this.totalScore_of_Match)

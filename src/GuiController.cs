@@ -256,9 +256,8 @@ public class GuiController : MonoBehaviour
 
 		if(Application.platform == RuntimePlatform.OSXEditor ||  Application.platform == RuntimePlatform.WindowsEditor )
 		{
-			// This condition is true in every state, because the state can't equal both values, so
-			// A and D always steer in the editor.
-			if(theMeshSphereController.boostRocketState != BoostRocketState.Entering || theMeshSphereController.boostRocketState != BoostRocketState.Exiting)
+			// A and D don't steer while the rocket climbs or descends.
+			if(theMeshSphereController.boostRocketState != BoostRocketState.Entering && theMeshSphereController.boostRocketState != BoostRocketState.Exiting)
 			{
 				if(Input.GetKeyUp(KeyCode.A))
 				{

@@ -144,7 +144,9 @@ public class GuiMainMenuController : MonoBehaviour {
 
 	#region SHOW_HIDE
 	public void ShowGameCenter(){
-		Hide();
+		GAMECENTERMANAGER theGAMECENTERMANAGER = GameObject.Find("GAMECENTERMANAGER").GetComponent<GAMECENTERMANAGER>();
+		theGAMECENTERMANAGER.ShowLeaderBoard();
+		theGAMECENTERMANAGER.ShowAchievements();
 		this.theSOUNDMANAGER.PlayGUI_BUTTON_AudioSource();
 	}
 	

@@ -68,11 +68,14 @@ public class GuiMainMenuOPTIONS_Controller : MonoBehaviour {
 		// "TUTORIAL_ENABLED" uses 0 for on and -1 for off; a missing key reads 0, so the tutorial
 		// defaults to on.
 		if(PlayerPrefs.GetInt("TUTORIAL_ENABLED")==0){
+			if(!this.TUTORIAL_BUTTON_TOGGLE.isOn){
+				this.TUTORIAL_BUTTON_silently=true;
+			}
 			this.TUTORIAL_BUTTON_TOGGLE.isOn = true;
 		} else {
-			// This sets the flag even when the toggle is already off, so one later user click may
-			// play no sound.
-			this.TUTORIAL_BUTTON_silently=true;
+			if(this.TUTORIAL_BUTTON_TOGGLE.isOn){
+				this.TUTORIAL_BUTTON_silently=true;
+			}
 			this.TUTORIAL_BUTTON_TOGGLE.isOn = false;
 		}
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Static price tables and a progress reset shared by every scene. Fields are public and mutable,

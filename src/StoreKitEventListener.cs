@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 using Soomla;
 using Soomla.Store;
 
@@ -78,7 +77,7 @@ public class StoreKitEventListener : MonoBehaviour
 	}
 	
 	public  void onMarketPurchaseStarted(PurchasableVirtualItem  pvi) {
-		Debug.LogWarning("onMarketPurchaseCancelled.  " + pvi.Name+" , "+ pvi.PurchaseType );
+		Debug.LogWarning("onMarketPurchaseStarted.  " + pvi.Name+" , "+ pvi.PurchaseType );
 	}
 	
 	public void onMarketPurchase(PurchasableVirtualItem pvi, string payload, System.Collections.Generic.Dictionary<string, string> extra) {
@@ -221,7 +220,7 @@ public class StoreKitEventListener : MonoBehaviour
 	}
 	
 	public void onIabServiceStopped() {
-		Debug.LogWarning("onIabServiceStarted");
+		Debug.LogWarning("onIabServiceStopped");
 	}
 
 	

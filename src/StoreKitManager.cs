@@ -1,6 +1,4 @@
 using UnityEngine;
-using Soomla.Profile;
-using SimpleJSON;
 using Soomla;
 using Soomla.Store;
 

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// A crystal container: each of its child transforms is a slot that gets a pooled little crystal.
+/// </summary>
+public class CrystalsController : MonoBehaviour
+{
+	private Transform[] slots;
+	private Crystal_rotator[] crystals;
+	private ResourceManager theResourceManager;
+
+	public void Configure(ResourceManager resourceManager)
+	{
+		theResourceManager = resourceManager;
+		slots = new Transform[transform.childCount];
+		crystals = new Crystal_rotator[slots.Length];
+		for(int i = 0; i < slots.Length; i++)
+		{
+			slots[i] = transform.GetChild(i);
+			crystals[i] = theResourceManager.GetLittleCrystal();
+			crystals[i].transform.parent = slots[i];
+			crystals[i].transform.localPosition = Vector3.zero;
+			crystals[i].Cached = false;
+			crystals[i].gameObject.SetActive(true);
+		}
+	}
+
+	/// <summary>
+	/// A crystal still on its slot was not caught: it goes back to the pool and breaks the
+	/// all-crystals streak.
+	/// </summary>
+	public void CleanUp()
+	{
+		if(crystals == null)
+		{
+			return;
+		}
+		for(int i = 0; i < crystals.Length; i++)
+		{
+			if(crystals[i].transform.parent == slots[i])
+			{
+				theResourceManager.ReturnLittleCrystalToCache(crystals[i]);
+				GameObject.Find("CHALLENGEMANAGER").GetComponent<ChallengeController>().CrystallDead();
+			}
+		}
+		crystals = null;
+	}
+}

@@ -1,0 +1,10 @@
+public enum GameState
+{
+	OutofGame,
+	Newgame,
+	StartingGame,
+	Tutorial,
+	Playing,
+	Pause,
+	GameOver
+}

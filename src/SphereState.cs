@@ -1,0 +1,11 @@
+public enum SphereState
+{
+	Default,
+	FallingDown,
+	WaitingCamera,
+	Starting,
+	Jumping,
+	Floating,
+	Crunching,
+	FallingToTheGround
+}
