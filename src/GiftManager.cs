@@ -8,8 +8,8 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class GiftManager : MonoBehaviour
 {
-	public int GiftCrystalsAmount = 50;
-	public int FreeCrystalsAmountForWatchedMovie = 25;
+	public int GiftCrystalsAmount = 1000;
+	public int FreeCrystalsAmountForWatchedMovie = 5000;
 	/// <summary>
 	/// Seconds of play in matches that earn one gift.
 	/// </summary>

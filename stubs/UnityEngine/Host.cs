@@ -44,7 +44,7 @@ namespace UnityEngine
 			sceneObjects.Clear(); behaviours.Clear(); colliders.Clear(); destroyQueue.Clear(); routines.Clear();
 			sceneNames.Clear(); sceneBuilders.Clear(); Resources.prefabs.Clear(); Lines.Clear(); guiLines.Clear();
 			touching.Clear(); nextKeys.Clear(); touchQueue.Clear(); Input.keysUp.Clear();
-			pendingLevel = null; building = BuildingPrefab = false; nextGuiClick = guiClick = 0;
+			pendingLevel = Application.loadedLevelName = null; building = BuildingPrefab = false; nextGuiClick = guiClick = 0;
 			Time.time = 0; Time.timeScale = 1; Application.logCallback = null;
 			PlayerPrefs.Forget();
 			Soomla.Store.SoomlaStore.Reset();
