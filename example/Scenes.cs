@@ -45,10 +45,11 @@ public static class Scenes
 		return last;
 	}
 
-	static Toggle Toggle(string name, Transform parent, ToggleGroup group, Action<bool> changed)
+	static Toggle Toggle(string name, Transform parent, ToggleGroup group, Action<bool> changed, bool on = false)
 	{
 		Toggle toggle = Add<Toggle>(name, parent);
 		toggle.group = group;
+		toggle.isOn = on;
 		toggle.onValueChanged.AddListener(changed);
 		return toggle;
 	}
@@ -297,12 +298,12 @@ public static class Scenes
 		options.MenuOptionsPanel = Obj("MenuOptionsPanel", options.transform, false);
 		Transform optionsPanel = options.MenuOptionsPanel.transform;
 		Localized(optionsPanel, "mainmenu_options_title_options", "mainmenu_options_title_sound", "mainmenu_options_fx", "mainmenu_options_music", "mainmenu_options_title_other", "mainmenu_options_tutorial", "mainmenu_options_high_graphics", "mainmenu_options_title_language", "mainmenu_options_high_english", "mainmenu_options_high_portuguese", "general_button_back");
-		options.SOUND_BUTTON_TOGGLE = Toggle("SOUND_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_sound_enable());
-		options.MUSIC_BUTTON_TOGGLE = Toggle("MUSIC_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_music_enable());
-		options.TUTORIAL_BUTTON_TOGGLE = Toggle("TUTORIAL_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_tutorial_enable());
-		options.GRAPHICS_BUTTON_TOGGLE = Toggle("GRAPHICS_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_highgraphics_enable());
+		options.SOUND_BUTTON_TOGGLE = Toggle("SOUND_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_sound_enable(), true);
+		options.MUSIC_BUTTON_TOGGLE = Toggle("MUSIC_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_music_enable(), true);
+		options.TUTORIAL_BUTTON_TOGGLE = Toggle("TUTORIAL_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_tutorial_enable(), true);
+		options.GRAPHICS_BUTTON_TOGGLE = Toggle("GRAPHICS_BUTTON_TOGGLE", optionsPanel, null, on => options.BUTTON_highgraphics_enable(), true);
 		ToggleGroup languages = Add<ToggleGroup>("LanguageToggleGroup", optionsPanel);
-		options.english_TOGGLE = Toggle("english_TOGGLE", optionsPanel, languages, on => options.LanguageChanged(0));
+		options.english_TOGGLE = Toggle("english_TOGGLE", optionsPanel, languages, on => options.LanguageChanged(0), true);
 		options.portuguese_TOGGLE = Toggle("portuguese_TOGGLE", optionsPanel, languages, on => options.LanguageChanged(1));
 		Buttons(optionsPanel, "BackButton");
 

@@ -140,11 +140,13 @@ public class MatchTests
 	[Fact]
 	public void AGapOrAFanEndsTheMatchUnlessTheBubbleFloatsOrTheBounceIsInTheAir()
 	{
-		foreach (string block in new[] { "path_gap", "path_fan" })
+		string[][] falls = { new[] { "path_gap", "Alpha1" }, new[] { "path_gap", "Alpha2" }, new[] { "path_fan", "Alpha5" } };
+		foreach (string[] fall in falls)
 		{
 			Game.Fresh();
 			Game.ToMenu();
-			Game.ToMatch(block);
+			Game.ToMatch(fall[0]);
+			Host.PressKey(System.Enum.Parse<KeyCode>(fall[1]));
 			Game.RunUntil(() => IsOver, 3);
 			Assert.Equal(SphereState.FallingDown, Game.Sphere.theSphereState);
 		}

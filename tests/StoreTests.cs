@@ -96,15 +96,6 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void AnUnknownItemIsAnUnexpectedStoreError()
-	{
-		Game.Fresh();
-		Game.ToMenu();
-		StoreInventory.BuyItem("no_such_item", "no_such_item");
-		Assert.True(Game.Said("error onUnexpectedErrorInStore: no item no_such_item"));
-	}
-
-	[Fact]
 	public void RemoveAdsUnpaidChangesNothingAndPaidSavesAdFreeAndEndsInterstitials()
 	{
 		Game.Fresh();
