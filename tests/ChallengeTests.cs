@@ -43,9 +43,7 @@ public class ChallengeTests
 	[Fact]
 	public void StreaksAndPowerUpDistancesReachTheirMilestonesOnlyUnbroken()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		Host.Click("GuiPauseController", "Pause");
 		ChallengeController challenges = Game.Challenges;
 

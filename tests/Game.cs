@@ -47,6 +47,14 @@ public static class Game
 		Host.Run(4.1f);
 	}
 
+	/// <summary>A fresh start straight into a match on the path blocks named.</summary>
+	public static void Match(params string[] blocks)
+	{
+		Fresh();
+		ToMenu();
+		ToMatch(blocks);
+	}
+
 	/// <summary>Runs frames until the condition holds, at most the seconds given.</summary>
 	public static void RunUntil(Func<bool> condition, float seconds = 20)
 	{

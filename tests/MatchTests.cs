@@ -42,9 +42,7 @@ public class MatchTests
 	[Fact]
 	public void EachThousandMetresRaisesLevelSpeedAndDayStageAndAShipAnnouncesItAhead()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		GameManagerController game = Game.Manager;
 		game.totalDistance_of_Match = 870;
 		Game.RunUntil(() => GameObject.FindGameObjectsWithTag("Space_Ship_Mini").Length == 1, 1);
@@ -63,11 +61,23 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void HarderBlocksComeOnlyFromTheirFirstLevelAndAFreeBlockIsReused()
+	{
+		Game.Match();
+		ResourceManager resources = Game.Resources;
+		string[] levelOne = Enumerable.Range(0, 50).Select(i => resources.GetRandomPathBlock(1).name).Distinct().ToArray();
+		Assert.Equal(new[] { "path_brick(Clone)", "path_hydrant(Clone)", "path_ice(Clone)", "path_plain(Clone)" }, levelOne.OrderBy(n => n));
+		Assert.Contains("path_fan(Clone)", Enumerable.Range(0, 50).Select(i => resources.GetRandomPathBlock(3).name));
+		PathBlockController free = resources.GetRandomPathBlock(1);
+		Assert.False(free.Alive);
+		Assert.Contains(free, Enumerable.Range(0, 50).Select(i => resources.GetRandomPathBlock(1)));
+		Assert.DoesNotContain(Game.Manager.LivePathBlocks[1], Enumerable.Range(0, 50).Select(i => resources.GetRandomPathBlock(3)));
+	}
+
+	[Fact]
 	public void SwipesMoveOneLaneNeverPastTheEdgeAndTogglesKeysAndJumpsChangeTheBall()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		BallController ball = Game.Ball;
 		Host.Swipe(-40, 0);
 		Host.Run(0.3f);
@@ -111,9 +121,7 @@ public class MatchTests
 		string[][] passes = { new[] { "path_brick", "Alpha1" }, new[] { "path_ice", "Alpha2" }, new[] { "path_boxe", "Alpha5" } };
 		foreach (string[] pass in passes)
 		{
-			Game.Fresh();
-			Game.ToMenu();
-			Game.ToMatch(pass[0]);
+			Game.Match(pass[0]);
 			Host.PressKey(System.Enum.Parse<KeyCode>(pass[1]));
 			Host.Run(2.5f);
 			Assert.Equal(GameState.Playing, Game.Manager.TheGameState);
@@ -127,9 +135,7 @@ public class MatchTests
 		string[][] crashes = { new[] { "path_brick", "Alpha2" }, new[] { "path_ice", "Alpha1" }, new[] { "path_boxe", "Alpha1" }, new[] { "path_hydrant", "Alpha5" } };
 		foreach (string[] crash in crashes)
 		{
-			Game.Fresh();
-			Game.ToMenu();
-			Game.ToMatch(crash[0]);
+			Game.Match(crash[0]);
 			Host.PressKey(System.Enum.Parse<KeyCode>(crash[1]));
 			Game.RunUntil(() => IsOver, 3);
 			Assert.Equal(SphereState.Crunching, Game.Sphere.theSphereState);
@@ -143,34 +149,26 @@ public class MatchTests
 		string[][] falls = { new[] { "path_gap", "Alpha1" }, new[] { "path_gap", "Alpha2" }, new[] { "path_fan", "Alpha5" } };
 		foreach (string[] fall in falls)
 		{
-			Game.Fresh();
-			Game.ToMenu();
-			Game.ToMatch(fall[0]);
+			Game.Match(fall[0]);
 			Host.PressKey(System.Enum.Parse<KeyCode>(fall[1]));
 			Game.RunUntil(() => IsOver, 3);
 			Assert.Equal(SphereState.FallingDown, Game.Sphere.theSphereState);
 		}
 
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_fan");
+		Game.Match("path_fan");
 		Host.PressKey(KeyCode.Alpha3);
 		Game.RunUntil(() => Game.Sphere.theSphereState == SphereState.Floating, 2);
 		Host.Run(2);
 		Assert.False(IsOver);
 
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_gap");
+		Game.Match("path_gap");
 		Host.PressKey(KeyCode.Alpha3);
 		Host.Run(2);
 		Assert.False(IsOver);
 		Game.RunUntil(() => IsOver, 5);
 		Assert.Equal(SphereState.FallingToTheGround, Game.Sphere.theSphereState);
 
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_gap");
+		Game.Match("path_gap");
 		Host.PressKey(KeyCode.Alpha4);
 		Transform limbo = null;
 		Game.RunUntil(() => (limbo = GameObject.Find("LIMBO").transform).position.z < -3);
@@ -183,9 +181,7 @@ public class MatchTests
 	[Fact]
 	public void ACrystalAddsCrystalScoreAndEnergyTwiceWithDoubleCrystalAndAMegaCrystalTen()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		GameManagerController game = Game.Manager;
 		game.totalCrystals_of_Match = game.totalScore_of_Match = game.totalDistance_of_Match = 0;
 		Crystal_rotator crystal = game.resourceManager.GetLittleCrystal();
@@ -214,9 +210,7 @@ public class MatchTests
 	[Fact]
 	public void EnergyStopsAtTheMaximumAndConsumingNeverGoesBelowZero()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		GameManagerController game = Game.Manager;
 		game.crystalEnergyBarCount = 95;
 		game.addCrystal(10);
@@ -234,9 +228,7 @@ public class MatchTests
 	[Fact]
 	public void TheMagnetPullsACrystalAheadThatTheBallWouldMiss()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		GameManagerController game = Game.Manager;
 		Crystal_rotator crystal = game.resourceManager.GetLittleCrystal();
 		crystal.transform.position = new Vector3(1, 0.5f, 3);
@@ -253,9 +245,7 @@ public class MatchTests
 	[Fact]
 	public void ACrystalLeftBehindBreaksTheAllCrystalsStreak()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		Host.Run(1);
 		Assert.Equal(Game.Manager.totalDistance_of_Match, Game.Challenges.mettersCacthingAllCrystals);
 		Host.Swipe(-40, 0);

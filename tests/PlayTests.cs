@@ -49,9 +49,7 @@ public class PlayTests
 	[Fact]
 	public void AGhostPassesObstaclesAndThenLeavesAShortInvulnerability()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_ice");
+		Game.Match("path_ice");
 		Game.AtBall(Game.Resources.theGHOSTPrefabContainer_UP, 3);
 		Host.Run(4.9f);
 		Assert.Equal(GameState.Playing, Manager.TheGameState);
@@ -63,9 +61,7 @@ public class PlayTests
 	[Fact]
 	public void TheRocketClimbsFliesOverSkyCrystalsBuysSecondsWithEnergyAndLandsAsIron()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		Manager.crystalEnergyBarCount = 40;
 		Host.PressKey(KeyCode.Alpha7);
 		Host.Frame();
@@ -93,9 +89,7 @@ public class PlayTests
 	[Fact]
 	public void GameOverShowsTheEndSavesRecordsAndReportsScoresWithAnInterstitialAtTheFourthEnd()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_hydrant");
+		Game.Match("path_hydrant");
 		Game.RunUntil(() => Manager.TheGameState == GameState.GameOver, 3);
 		Host.Run(2.9f);
 		Assert.Null(GameObject.Find("scoreText"));
@@ -146,9 +140,7 @@ public class PlayTests
 	[Fact]
 	public void PauseStopsTheTrackAndMusicResumeCountsDownRestartAndMainMenu()
 	{
-		Game.Fresh();
-		Game.ToMenu();
-		Game.ToMatch("path_plain");
+		Game.Match("path_plain");
 		Host.Click("GuiPauseController", "Pause");
 		Assert.Equal(GameState.Pause, Manager.TheGameState);
 		Assert.True(Game.Said("audio GamePlay_AudioSource pauses"));
