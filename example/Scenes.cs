@@ -88,8 +88,8 @@ public static class Scenes
 	{
 		return Host.Prefab(() => {
 			GameObject block = Obj(name);
-			block.AddComponent<PathBlockController>().endPoint = Obj("endPoint", block.transform).transform;
-			block.GetComponent<PathBlockController>().endPoint.localPosition = new Vector3(0, 0, BlockLength);
+			Transform endPoint = block.AddComponent<PathBlockController>().endPoint = Obj("endPoint", block.transform).transform;
+			endPoint.localPosition = new Vector3(0, 0, BlockLength);
 			if (groundFromTo.Length == 0) groundFromTo = new[] { 0.0f, BlockLength };
 			for (int i = 0; i < groundFromTo.Length; i += 2)
 			{

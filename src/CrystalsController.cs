@@ -5,20 +5,17 @@ using UnityEngine;
 /// </summary>
 public class CrystalsController : MonoBehaviour
 {
-	private Transform[] slots;
 	private Crystal_rotator[] crystals;
 	private ResourceManager theResourceManager;
 
 	public void Configure(ResourceManager resourceManager)
 	{
 		theResourceManager = resourceManager;
-		slots = new Transform[transform.childCount];
-		crystals = new Crystal_rotator[slots.Length];
-		for(int i = 0; i < slots.Length; i++)
+		crystals = new Crystal_rotator[transform.childCount];
+		for(int i = 0; i < crystals.Length; i++)
 		{
-			slots[i] = transform.GetChild(i);
 			crystals[i] = theResourceManager.GetLittleCrystal();
-			crystals[i].transform.parent = slots[i];
+			crystals[i].transform.parent = transform.GetChild(i);
 			crystals[i].transform.localPosition = Vector3.zero;
 			crystals[i].Cached = false;
 			crystals[i].gameObject.SetActive(true);
@@ -37,7 +34,7 @@ public class CrystalsController : MonoBehaviour
 		}
 		for(int i = 0; i < crystals.Length; i++)
 		{
-			if(crystals[i].transform.parent == slots[i])
+			if(crystals[i].transform.parent == transform.GetChild(i))
 			{
 				theResourceManager.ReturnLittleCrystalToCache(crystals[i]);
 				GameObject.Find("CHALLENGEMANAGER").GetComponent<ChallengeController>().CrystallDead();

@@ -62,6 +62,13 @@ public static class Game
 		Assert.True(condition());
 	}
 
+	/// <summary>Plays on until the match ends and its end panel shows.</summary>
+	public static void Crash()
+	{
+		RunUntil(() => Manager.TheGameState == GameState.GameOver, 10);
+		Host.Run(3.1f);
+	}
+
 	/// <summary>The prefab's clone at the ball, so the ball's trigger meets it in the next frame.</summary>
 	public static GameObject AtBall(GameObject prefab, float height = 0)
 	{

@@ -135,9 +135,8 @@ public class MenuTests
 	{
 		Game.Fresh();
 		Game.ToMatch("path_hydrant");
-		Game.RunUntil(() => Game.Manager.TheGameState == GameState.GameOver);
+		Game.Crash();
 		int score = Game.Manager.totalScore_of_Match;
-		Host.Run(3.1f);
 		Host.Click("GuiEndGameController", "HideWithHourglass");
 		Host.Frame();
 		Host.Click("GUI_MAINMENU_CONTROLLER", "ShowStats");

@@ -80,12 +80,6 @@ public class PlayTests
 		Assert.Equal(1, Manager.GameTimeScale, 3);
 	}
 
-	static void Crash()
-	{
-		Game.RunUntil(() => Manager.TheGameState == GameState.GameOver, 10);
-		Host.Run(3.1f);
-	}
-
 	[Fact]
 	public void GameOverShowsTheEndSavesRecordsAndReportsScoresWithAnInterstitialAtTheFourthEnd()
 	{
@@ -112,7 +106,7 @@ public class PlayTests
 			Host.Click("GuiEndGameController", "Hide");
 			Assert.Equal(GameState.StartingGame, Manager.TheGameState);
 			Assert.Equal(0, Manager.totalDistance_of_Match);
-			Crash();
+			Game.Crash();
 		}
 		Host.Run(2);
 		Assert.True(Game.Said("ad shown"));

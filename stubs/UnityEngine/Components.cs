@@ -26,14 +26,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool Overlaps(BoxCollider other)
-		{
-			Vector3 aMin, aMax, bMin, bMax;
-			Bounds(out aMin, out aMax);
-			other.Bounds(out bMin, out bMax);
-			return aMin.x < bMax.x && bMin.x < aMax.x && aMin.y < bMax.y && bMin.y < aMax.y && aMin.z < bMax.z && bMin.z < aMax.z;
-		}
-
 		/// <summary>Slab test; a ray that starts inside the box does not hit it, as in Unity.</summary>
 		internal bool Cast(Ray ray, out float distance)
 		{

@@ -80,7 +80,6 @@ namespace UnityEngine
 			foreach (GameObject go in sceneObjects.ToArray())
 				if (go.transform.parent == null && !go.keptOnLoad && !go.destroyed) DestroyNow(go);
 			Application.loadedLevelName = name;
-			Application.loadedLevel = index;
 			int first = sceneObjects.Count;
 			building = true;
 			try { sceneBuilders[index](); } finally { building = false; }

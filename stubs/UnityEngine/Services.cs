@@ -43,7 +43,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static bool isEditor { get { return false; } }
 		public static string loadedLevelName { get; internal set; }
-		public static int loadedLevel { get; internal set; }
 		public static void LoadLevel(string name) { Host.pendingLevel = name; }
 		public static void OpenURL(string url) { Host.Line("open url " + url); }
 		public static void RegisterLogCallback(LogCallback callback) { logCallback = callback; }
