@@ -103,8 +103,8 @@ public static class Scenes
 
 	static GameObject Hole(Transform block, string name, float from, float to)
 	{
-		GameObject hole = Obj(name, block);
-		Box(hole, new Vector3(0, -0.5f, (from + to) / 2), new Vector3(3.5f, 1, to - from));
+		GameObject hole = Solid(name, block, new Vector3(0, -0.5f, (from + to) / 2), new Vector3(3.5f, 1, to - from));
+		hole.GetComponent<BoxCollider>().center = Vector3.zero;
 		return hole;
 	}
 
@@ -164,12 +164,13 @@ public static class Scenes
 				WallICEController wall = Solid("Wall_ICE", block, new Vector3(0, 0, 10), new Vector3(3.5f, 3, 0.5f)).AddComponent<WallICEController>();
 				wall.smashedICE = Add<MeshRenderer>("smashedICE", wall.transform);
 				wall.smashedICE.enabled = false;
+				wall.smashedICE.transform.localPosition = Vector3.zero;
 				wall.crackedICEMaterial = new Material("ice_cracked");
 				wall.steam_PArticleSystem = Particles("steam_PArticleSystem", wall.transform);
 			}),
 			PathBlock("path_boxe", block => Solid("Wall_BOXE", block, new Vector3(0, 0, 10), new Vector3(3.5f, 3, 0.5f))),
 			PathBlock("path_gap", block => Hole(block, "LIMBO", 7, 13), 0, 7, 13, BlockLength),
-			PathBlock("path_fan", block => Add<RotateFan>("fan", Hole(block, "fan_base", 7, 13).transform).transform.localPosition = new Vector3(0, 0, 10), 0, 7, 13, BlockLength),
+			PathBlock("path_fan", block => Add<RotateFan>("fan", Hole(block, "fan_base", 7, 13).transform).transform.localPosition = new Vector3(0, 0.5f, 0), 0, 7, 13, BlockLength),
 		};
 
 		skyPath = Host.Prefab(() => {
@@ -372,7 +373,9 @@ public static class Scenes
 		sphere.bubbleFallingSpeed = 0.4f;
 
 		MeshSphereTRIGGERController trigger = Add<MeshSphereTRIGGERController>("Trigger", sphere.transform);
-		Box(trigger.gameObject, Vector3.zero, new Vector3(0.8f, 0.8f, 0.8f)).isTrigger = true;
+		SphereCollider triggerSphere = trigger.gameObject.AddComponent<SphereCollider>();
+		triggerSphere.radius = 0.4f;
+		triggerSphere.isTrigger = true;
 		trigger.theCrystalParticles_IPAD = Particles("theCrystalParticles_IPAD", ball.transform);
 		trigger.theCrystalParticles_LIGHT = Particles("theCrystalParticles_LIGHT", ball.transform);
 		trigger.theMegaCrystalParticles = Particles("theMegaCrystalParticles", ball.transform);

@@ -144,6 +144,19 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void ABallOneLaneAwayFromAHydrantPassesItAndOneInItsLaneEnds()
+	{
+		Game.Match("path_hydrant");
+		Host.PressKey(KeyCode.Alpha1);
+		Host.Swipe(-40, 0);
+		Host.Run(5);
+		Assert.False(IsOver);
+		Host.Swipe(40, 0);
+		Game.RunUntil(() => IsOver, 2);
+		Assert.Equal(SphereState.Crunching, Game.Sphere.theSphereState);
+	}
+
+	[Fact]
 	public void AGapOrAFanEndsTheMatchUnlessTheBubbleFloatsOrTheBounceIsInTheAir()
 	{
 		string[][] falls = { new[] { "path_gap", "Alpha1" }, new[] { "path_gap", "Alpha2" }, new[] { "path_fan", "Alpha5" } };
@@ -171,7 +184,7 @@ public class MatchTests
 		Game.Match("path_gap");
 		Host.PressKey(KeyCode.Alpha4);
 		Transform limbo = null;
-		Game.RunUntil(() => (limbo = GameObject.Find("LIMBO").transform).position.z < -3);
+		Game.RunUntil(() => (limbo = GameObject.Find("LIMBO").transform).position.z < 7);
 		Assert.False(IsOver);
 		Host.PressKey(KeyCode.W);
 		Host.Run(0.6f);

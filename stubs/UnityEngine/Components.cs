@@ -2,11 +2,12 @@
 // meshes, animations, audio, particles and cameras. What plays or sounds is one line on stderr.
 namespace UnityEngine
 {
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
 		internal bool Live { get { return !destroyed && enabled && gameObject.inScene && gameObject.activeInHierarchy; } }
+		internal abstract void Bounds(out Vector3 min, out Vector3 max);
 	}
 
 	public class BoxCollider : Collider
@@ -14,7 +15,7 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
-		internal void Bounds(out Vector3 min, out Vector3 max)
+		internal override void Bounds(out Vector3 min, out Vector3 max)
 		{
 			min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
 			max = -min;
@@ -48,6 +49,23 @@ namespace UnityEngine
 			}
 			distance = near;
 			return near <= far && near >= 0;
+		}
+	}
+
+	/// <summary>Its world bounds are the center ± radius times the largest scale, whatever the rotation; raycasts do not see it.</summary>
+	public class SphereCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+
+		internal override void Bounds(out Vector3 min, out Vector3 max)
+		{
+			float reach = radius;
+			for (Transform t = transform; t != null; t = t.parent)
+				reach *= Mathf.Max(Mathf.Abs(t.localScale.x), Mathf.Max(Mathf.Abs(t.localScale.y), Mathf.Abs(t.localScale.z)));
+			Vector3 world = transform.TransformPoint(center);
+			min = world - Vector3.one * reach;
+			max = world + Vector3.one * reach;
 		}
 	}
 

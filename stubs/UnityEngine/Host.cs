@@ -281,14 +281,14 @@ namespace UnityEngine
 
 		static void Triggers()
 		{
-			List<BoxCollider> live = colliders.OfType<BoxCollider>().Where(c => c.Live).ToList();
-			Dictionary<BoxCollider, (Vector3, Vector3)> bounds = new Dictionary<BoxCollider, (Vector3, Vector3)>();
-			foreach (BoxCollider c in live) { Vector3 min, max; c.Bounds(out min, out max); bounds[c] = (min, max); }
+			List<Collider> live = colliders.Where(c => c.Live).ToList();
+			Dictionary<Collider, (Vector3, Vector3)> bounds = new Dictionary<Collider, (Vector3, Vector3)>();
+			foreach (Collider c in live) { Vector3 min, max; c.Bounds(out min, out max); bounds[c] = (min, max); }
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			foreach (BoxCollider trigger in live.Where(c => c.isTrigger))
+			foreach (Collider trigger in live.Where(c => c.isTrigger))
 			{
 				(Vector3 aMin, Vector3 aMax) = bounds[trigger];
-				foreach (BoxCollider other in live)
+				foreach (Collider other in live)
 				{
 					if (other == trigger || now.Contains((other, trigger))) continue;
 					(Vector3 bMin, Vector3 bMax) = bounds[other];
