@@ -844,13 +844,13 @@ public class BallController : MonoBehaviour {
           }
         }
 
-        // This height test runs even when the ray above missed. In that case groundHit still holds
-        // the result of an earlier cast.
+        // This height test runs even when the ray above missed. A missed cast leaves groundHit with
+        // no collider, which is read as nothing below, like LIMBO.
         if (theMeshSphereController.myTransform.position.y < 0.01f)
         {
-          // Sinking over LIMBO plays the fall-off animation, while sinking anywhere else plays the
-          // fall-to-ground animation. Both end the run with the bubble burst.
-          if (groundHit.collider.name.Equals("LIMBO"))
+          // Sinking over LIMBO or nothing plays the fall-off animation, while sinking anywhere else
+          // plays the fall-to-ground animation. Both end the run with the bubble burst.
+          if (groundHit.collider == null || groundHit.collider.name.Equals("LIMBO"))
           {
 
             theBUBBLECrunchParticleSystem.Play();

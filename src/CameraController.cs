@@ -116,6 +116,7 @@ public class CameraController : MonoBehaviour {
 	}
 	public void GoUp() {
 		cameraGoUP=true;
+		cameraGoDOWN=false;
 	}
 	public void GoDown() {
 		cameraGoDOWN=true;

@@ -694,8 +694,9 @@ public class GameManagerController : MonoBehaviour {
 	
 	public void StartBoostRocket()
 	{
-		// The pre-boost scale is saved here and restored as-is by StopBoostRocket. Example: scale
-		// 1.2 becomes 1.8 during the boost and returns to 1.2.
+		// The pre-boost scale is saved here, and StopBoostRocket takes back only the boost's half of
+		// it, so a level-up during the boost keeps its 0.1. Example: scale 1.2 becomes 1.8 during
+		// the boost and returns to 1.2.
 		lastGameTimeScale = GameTimeScale;
 		GameTimeScale *= 1.5f;
 		
@@ -705,7 +706,7 @@ public class GameManagerController : MonoBehaviour {
 	
 	public void StopBoostRocket()
 	{
-		GameTimeScale = lastGameTimeScale;
+		GameTimeScale -= lastGameTimeScale * 0.5f;
 	}
 	
 	/// <summary>

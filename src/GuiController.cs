@@ -162,10 +162,9 @@ public class GuiController : MonoBehaviour
 
 				else if(Input.touches[0].phase == TouchPhase.Moved && lockSwipe == false && touchOnUI ==false)
 				{
-					// The horizontal test compares |x| against a signed y. Any downward drag
-					// therefore counts as horizontal, and only upward movement larger than |x|
-					// counts as vertical.
-					if( Mathf.Abs(Input.touches[0].deltaPosition.x) > Input.touches[0].deltaPosition.y)
+					// The horizontal test compares |x| against |y|, so a mostly downward drag is
+					// vertical and, as it is not upward, does nothing.
+					if( Mathf.Abs(Input.touches[0].deltaPosition.x) > Mathf.Abs(Input.touches[0].deltaPosition.y))
 					{
 						if(Input.touches[0].deltaPosition.x < -1)
 						{

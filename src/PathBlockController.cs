@@ -65,8 +65,8 @@ public class PathBlockController : MonoBehaviour
 	
 	public void UnSpawn()
 	{
-		// Removes the crystal container before the block goes back to the cache, so a reused block
-		// starts empty.
+		// Removes the crystal and power-up containers before the block goes back to the cache, so a
+		// reused block starts empty.
 		CleanUp();
 		
 		myTransform.parent = theGameManagerController.resourceManager.pathblock_cacheTransform;
@@ -267,6 +267,14 @@ public class PathBlockController : MonoBehaviour
 		{
 			Little_CRYSTAL_Container.GetComponent<CrystalsController>().CleanUp();
 			Destroy(Little_CRYSTAL_Container);
+		}
+		// A power-up the ball missed goes too; its destruction clears b_hasSuperPowerInTheGame.
+		foreach(GameObject powerUp_Container in new GameObject[] {Mega_CRYSTAL_Container, Magnet_Container, BoostRocket_Container, GHOST_Container, StarSignal_Container})
+		{
+			if(powerUp_Container)
+			{
+				Destroy(powerUp_Container);
+			}
 		}
 	}
 }

@@ -75,6 +75,23 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void ABlockGoesBackToTheCacheWithoutThePowerUpThatWasMissedOnIt()
+	{
+		Game.Match("path_plain");
+		GameManagerController game = Game.Manager;
+		Host.Swipe(-40, 0);
+		game._forcePowerUPfromEditor = true;
+		game._forceCreateMagetPowerUPfromEditor = true;
+		Game.RunUntil(() => game.b_hasSuperPowerInTheGame, 10);
+		PathBlockController holder = game.LivePathBlocks.First(b => b.gameObject.GetComponentInChildren<SuperPower_Controller>() != null);
+		float z = holder.transform.position.z;
+		Game.RunUntil(() => !holder.Alive || holder.transform.position.z > z);
+		Host.Frame();
+		Assert.Empty(holder.gameObject.GetComponentsInChildren<SuperPower_Controller>(true));
+		Assert.False(game.b_hasSuperPowerInTheGame);
+	}
+
+	[Fact]
 	public void SwipesMoveOneLaneNeverPastTheEdgeAndTogglesKeysAndJumpsChangeTheBall()
 	{
 		Game.Match("path_plain");
