@@ -159,18 +159,11 @@ public class GuiMainMenuSTATSController : MonoBehaviour {
 		// Every row and button height is a tenth of the screen height, truncated to whole pixels.
 		// A 1080 px screen gives 108 px and a 1334 px screen gives 133.4, which becomes 133. The
 		// buttons are square because width uses the same value.
-		buttonsScrollPos = GUILayout.BeginScrollView(buttonsScrollPos, new GUILayoutOption[0]);
-		GUILayout.BeginVertical(new GUILayoutOption[0]);
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metro sem cristais - 500 :", new GUILayoutOption[]
-		{
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		{
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		buttonsScrollPos = GUILayout.BeginScrollView(buttonsScrollPos);
+		GUILayout.BeginVertical();
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metro sem cristais - 500 :", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			// GUILayout.Button returns true only on the event where the click is released. Each
 			// button therefore calls its challenge method once per click, with no confirmation and
@@ -180,480 +173,270 @@ public class GuiMainMenuSTATSController : MonoBehaviour {
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metro sem cristais - 1000 :", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metro sem cristais - 1000 :", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MetrosSemCrystais_1000();
 			
 		}
 		GUILayout.EndHorizontal();
 	
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("All crystals for 1000 metros:", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("All crystals for 1000 metros:", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_Allcrystalsfor1000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("All crystals for 500 metros:", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("All crystals for 500 metros:", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_Allcrystalsfor500metros();
 			
 		}
 		GUILayout.EndHorizontal();
 
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("I Bought 3k Crystals", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("I Bought 3k Crystals", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.IBought3kCrystals();
 			
 		}
 		GUILayout.EndHorizontal();
 
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("I Bought 25k Crystals", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("I Bought 25k Crystals", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.IBought25kCrystals();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("I Bought 80k Crystals", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("I Bought 80k Crystals", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.IBought80kCrystals();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("I Bought 200k Crystals", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("I Bought 200k Crystals", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.IBought200kCrystals();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Crystals Catched Total_10000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Crystals Catched Total_10000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_CrystalsCatchedTotal_10000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Crystals Catched Total_100000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Crystals Catched Total_100000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_CrystalsCatchedTotal_100000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Crystals Catched Total_1000000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Crystals Catched Total_1000000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_CrystalsCatchedTotal_1000000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Crystals Catched Total_50000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Crystals Catched Total_50000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_CrystalsCatchedTotal_50000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Crystals Catched Total_500000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Crystals Catched Total_500000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_CrystalsCatchedTotal_500000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("DistanceTotal 10000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("DistanceTotal 10000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_DistanceTotal_10000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("DistanceTotal 100000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("DistanceTotal 100000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_DistanceTotal_100000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("DistanceTotal 1000000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("DistanceTotal 1000000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_DistanceTotal_1000000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("DistanceTotal 2000000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("DistanceTotal 2000000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_DistanceTotal_2000000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("DistanceTotal 50000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("DistanceTotal 50000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_DistanceTotal_50000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("DistanceTotal 500000", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("DistanceTotal 500000", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_DistanceTotal_500000();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Double Crystal Mode 1000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Double Crystal Mode 1000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInDoubleCrystalMode_1000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Double Crystal Mode 5000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Double Crystal Mode 5000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInDoubleCrystalMode_5000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Double Crystal Mode 500 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Double Crystal Mode 500 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInDoubleCrystalMode_500metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Ghost Mode 1000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Ghost Mode 1000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInGhostMode_1000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Ghost Mode 5000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Ghost Mode 5000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInGhostMode_5000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Ghost Mode 500 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Ghost Mode 500 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInGhostMode_500metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Magnet Mode 1000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Magnet Mode 1000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInMagnetMode_1000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Magnet Mode 500 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Magnet Mode 500 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInMagnetMode_500metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Magnet Mode 5000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Magnet Mode 5000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInMagnetMode_5000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Rocket Mode 1000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Rocket Mode 1000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInRocketMode_1000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Rocket Mode 5000 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Rocket Mode 5000 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInRocketMode_5000metros();
 			
 		}
 		GUILayout.EndHorizontal();
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label("Metters In Rocket Mode 500 metros", new GUILayoutOption[]
-		                {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-		});
-		if (GUILayout.Button("Send ", new GUILayoutOption[]
-		                     {
-			GUILayout.Height((float)((int)((float)Screen.height * 0.1f))),
-			GUILayout.Width((float)((int)((float)Screen.height * 0.1f)))
-		}))
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("Metters In Rocket Mode 500 metros", GUILayout.Height((int)(Screen.height * 0.1f)));
+		if (GUILayout.Button("Send ", GUILayout.Height((int)(Screen.height * 0.1f)), GUILayout.Width((int)(Screen.height * 0.1f))))
 		{
 			theChallengeController.Acomplished_MettersInRocketMode_500metros();
 			
@@ -672,19 +455,16 @@ public class GuiMainMenuSTATSController : MonoBehaviour {
 		// The log area is given a fifth of the screen height, so 216 px on a 1080 px screen. Each
 		// log line is 0.1 of the height, so about two lines fit before the inner scroll view is
 		// needed.
-		GUILayout.BeginVertical(new GUILayoutOption[]
-		{
-			GUILayout.Height((float)((int)((float)Screen.height * 0.2f)))
-		});
+		GUILayout.BeginVertical(GUILayout.Height((int)(Screen.height * 0.2f)));
 		// This scroll view is separate from the buttons one, with its own position field, so
 		// scrolling the log does not move the button list.
-		logScrollPos = GUILayout.BeginScrollView(logScrollPos, new GUILayoutOption[0]);
+		logScrollPos = GUILayout.BeginScrollView(logScrollPos);
 		
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 		// The flexible space takes the free width on the left, which pushes the log labels to the
 		// right edge of the area.
 		GUILayout.FlexibleSpace();
-		GUILayout.BeginVertical(new GUILayoutOption[0]);
+		GUILayout.BeginVertical();
 		
 		// DebugLogList is read on every GUI event while the overlay is shown, so the null check
 		// guards against a list that is not yet created.
@@ -694,10 +474,7 @@ public class GuiMainMenuSTATSController : MonoBehaviour {
 			// and the null check above skips the loop entirely.
 			for (int i = theChallengeController.DebugLogList.Count; i > 0; i--)
 			{
-				GUILayout.Label(theChallengeController.DebugLogList[i-1], new GUILayoutOption[]
-				                {
-					GUILayout.Height((float)((int)((float)Screen.height * 0.1f)))
-				});
+				GUILayout.Label(theChallengeController.DebugLogList[i-1], GUILayout.Height((int)(Screen.height * 0.1f)));
 			}
 		}
 
