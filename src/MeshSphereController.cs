@@ -484,7 +484,7 @@ public class MeshSphereController : MonoBehaviour
 				// The rocket runs in four states: 0 climbs to height 6.5, 1 counts the timer down,
 				// 2 buys one more second for 20 crystals while the energy bar holds any, and 3
 				// descends and hands the ball back as iron.
-				if(boostRocketState == 0)
+				if(boostRocketState == BoostRocketState.Entering)
 				{
 					if(myTransform.position.y < 6.5f)
 					{
@@ -521,12 +521,12 @@ public class MeshSphereController : MonoBehaviour
 					}
 					else
 					{
-						boostRocketState = 3;
+						boostRocketState = BoostRocketState.Exiting;
 						theGUIEnergyController.StopAnimating();
 						theCameraController.GoDown();
 					}
 				}
-				else if(boostRocketState == 3)
+				else if(boostRocketState == BoostRocketState.Exiting)
 				{
 					// Descent stops at the first frame with y at or below zero, and the position
 					// is then snapped to 0.01 so the iron ball sits on the ground.
@@ -537,7 +537,7 @@ public class MeshSphereController : MonoBehaviour
 					else
 					{
 						elementalKind = ElementalKind.Iron;
-						boostRocketState = 0;
+						boostRocketState = BoostRocketState.Entering;
 						myTransform.position = new Vector3(myTransform.position.x, 0.01f, myTransform.position.z);
 						// After the rocket lands the ball is briefly invulnerable, so an obstacle
 						// right under the landing spot does not end the run at once.
@@ -674,7 +674,7 @@ public class MeshSphereController : MonoBehaviour
 					elementalKind = ElementalKind.RocketBoost;
 					theBoostRocket.transform.position =  new Vector3(myTransform.position.x, base_Y_Position, myTransform.position.z);
 
-					boostRocketState = 0;
+					boostRocketState = BoostRocketState.Entering;
 					
 					// The rocket lasts maxBoostRocketTime at level 1 and multiplier * 1.5 times
 					// that above it, so with maxBoostRocketTime 4, level 2 gives 4 * 2 * 1.5 = 12
@@ -762,7 +762,7 @@ public class MeshSphereController : MonoBehaviour
 					elementalKind = ElementalKind.RocketBoost;
 					theBoostRocket.transform.position =  new Vector3(myTransform.position.x, base_Y_Position, myTransform.position.z);
 
-					boostRocketState = 0;
+					boostRocketState = BoostRocketState.Entering;
 				
 					if(boostRocketMultiplayer==1)
 					{
@@ -1202,8 +1202,7 @@ public class MeshSphereController : MonoBehaviour
 		jumpQueue = 0;
 	}
 
-	public void RefreshUpgradeState (
-        )
+	public void RefreshUpgradeState ()
     {
 		// Each multiplier is one more than the stored upgrade level, so a level missing from
 		// PlayerPrefs reads as 0 and gives multiplier 1.
