@@ -277,7 +277,7 @@ public class GameManagerController : MonoBehaviour {
 
 				//The rule how to trash temporary blocks
 				//verify the temporary path blocks who need to be destroyed
-				if((LivePathBlocks.ToArray())[0].endPoint.position.z < -4.0f)
+				if(LivePathBlocks[0].endPoint.position.z < -4.0f)
 				{
 					//unspawn and removes the block from live list
 					LivePathBlocks[0].UnSpawn();

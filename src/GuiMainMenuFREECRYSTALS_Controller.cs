@@ -22,8 +22,7 @@ public class GuiMainMenuFREECRYSTALS_Controller : MonoBehaviour {
 	}
 	
 	public void ConfigMenuFreeCrystals(){
-		// Concatenating with an empty string turns the numeric amount into text.
-		this.crystal_amount.text = string.Empty + this.theGiftManager.FreeCrystalsAmountForWatchedMovie;
+		this.crystal_amount.text = this.theGiftManager.FreeCrystalsAmountForWatchedMovie.ToString();
 	}
 	
 	public void Show() {

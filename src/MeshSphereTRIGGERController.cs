@@ -118,12 +118,12 @@ public class MeshSphereTRIGGERController : MonoBehaviour
 			theCrystalParticles.gameObject.transform.position = other.gameObject.transform.position + (Vector3.up * 0.5f);
 			theCrystalParticles.Play();
 			
-			Crystal_rotator theVariablesContainer = other.gameObject.GetComponent<Crystal_rotator>();
+			Crystal_rotator theCaughtCrystal = other.gameObject.GetComponent<Crystal_rotator>();
 			// Only crystals not already cached are returned, so a crystal is never pushed into the
 			// cache twice.
-			if(!theVariablesContainer.Cached)
+			if(!theCaughtCrystal.Cached)
 			{
-				theGameManagerController.resourceManager.ReturnLittleCrystalToCache(theVariablesContainer);
+				theGameManagerController.resourceManager.ReturnLittleCrystalToCache(theCaughtCrystal);
 			}
 			
 			theGameManagerController.addCrystal(1);
